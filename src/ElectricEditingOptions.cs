@@ -21,6 +21,14 @@ namespace CR_ElectricEditing
 		public ElectricEditingOptions()
 		{
 			languageOptions = new Hashtable();
+			// A fresh instance holds the same defaults that Load gives for absent keys, since
+			// RestoreDefaultOptions uses it as the defaults.
+			whitespaceLineColor = Color.FromArgb(204, 216, 242);
+			showWhitespaceLines = true;
+			whitespaceCalculationDelay = 300;
+			useEmacsScrolling = true;
+			emacsScrollingOffset = 5;
+			emacsScrollingScrollPercentage = 10;
 			// A fresh instance always starts with one C# entry, so the language table is never
 			// empty before a load.
 			HandleCSharpSpecialCase();
