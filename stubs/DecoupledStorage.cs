@@ -20,10 +20,11 @@ namespace DevExpress.CodeRush.Core
 			Dictionary<string, string> section = null;
 			foreach (string line in File.ReadAllLines(fileName))
 			{
+				int equals = line.IndexOf('=');
 				if (line.StartsWith("[") && line.EndsWith("]"))
 					section = GetSection(line.Substring(1, line.Length - 2));
-				else if (section != null && line.IndexOf('=') > 0)
-					section[line.Substring(0, line.IndexOf('='))] = line.Substring(line.IndexOf('=') + 1);
+				else if (section != null && equals > 0)
+					section[line.Substring(0, equals)] = line.Substring(equals + 1);
 			}
 		}
 
