@@ -19,7 +19,7 @@ namespace CR_ElectricEditing.Tests
 
 		protected PageTest()
 		{
-			DevExpress.CodeRush.Core.CodeRush.Options.SettingsFolder = folder;
+			CodeRush.Options.SettingsFolder = folder;
 			ElectricEditingOptionsPage.Options = null;
 		}
 		public void Dispose()
@@ -38,11 +38,14 @@ namespace CR_ElectricEditing.Tests
 			options.Load(ElectricEditingOptionsPage.Storage);
 			return options;
 		}
-		protected static T Open<T>(string languageID) where T : OptionsPage, new()
+		/// <summary>
+		/// A page created, initialised and shown by the host with C# chosen.
+		/// </summary>
+		protected static T Open<T>() where T : OptionsPage, new()
 		{
 			T page = new T();
 			page.InitializePage();
-			page.LanguageID = languageID;
+			page.LanguageID = "CSharp";
 			page.PreparePageForShow();
 			return page;
 		}

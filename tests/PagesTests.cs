@@ -14,7 +14,7 @@ namespace CR_ElectricEditing.Tests
 			stored.GlobalOff = true;
 			stored.Save(ElectricEditingOptionsPage.Storage);
 
-			ElectricEditingOptionsPage page = Open<ElectricEditingOptionsPage>("CSharp");
+			ElectricEditingOptionsPage page = Open<ElectricEditingOptionsPage>();
 			Assert.False(Get<CheckBox>(page, "chkGlobalOn").Checked);
 			Click(page, "chkGlobalOn");
 			Assert.False(ElectricEditingOptionsPage.Options.GlobalOff);
@@ -32,7 +32,7 @@ namespace CR_ElectricEditing.Tests
 			stored.Save(ElectricEditingOptionsPage.Storage);
 			string before = File.ReadAllText(SettingsFile);
 
-			ElectricEditingOptionsPageScrolling page = Open<ElectricEditingOptionsPageScrolling>("CSharp");
+			ElectricEditingOptionsPageScrolling page = Open<ElectricEditingOptionsPageScrolling>();
 			ElectricEditingOptions loaded = ElectricEditingOptionsPage.Options;
 			page.RestoreDefaultSettings();
 
@@ -46,7 +46,7 @@ namespace CR_ElectricEditing.Tests
 		[Fact]
 		public void WhitespacePageStoresDelayAndHintsEnableItsControls()
 		{
-			ElectricEditingOptionsPageWhitespace page = Open<ElectricEditingOptionsPageWhitespace>("CSharp");
+			ElectricEditingOptionsPageWhitespace page = Open<ElectricEditingOptionsPageWhitespace>();
 			Get<TrackBar>(page, "tbCalculationDelay").Value = 400;
 			Assert.Equal(400, ElectricEditingOptionsPage.Options.WhitespaceCalculationDelay);
 			Assert.Equal("(400 ms)", Get<Label>(page, "labCalculationDelay").Text);
@@ -69,7 +69,7 @@ namespace CR_ElectricEditing.Tests
 			stored.EmacsScrollingScrollPercentage = 20;
 			stored.Save(ElectricEditingOptionsPage.Storage);
 
-			ElectricEditingOptionsPageScrolling page = Open<ElectricEditingOptionsPageScrolling>("CSharp");
+			ElectricEditingOptionsPageScrolling page = Open<ElectricEditingOptionsPageScrolling>();
 			Assert.True(Get<CheckBox>(page, "chkEmacsScrolling").Checked);
 			Assert.Equal(7m, Get<NumericUpDown>(page, "edOffset").Value);
 			Assert.Equal(20m, Get<NumericUpDown>(page, "edScroll").Value);
@@ -90,7 +90,7 @@ namespace CR_ElectricEditing.Tests
 		[Fact]
 		public void DeletingPageEditsTheChosenLanguageOnly()
 		{
-			ElectricEditingOptionsPageDeleting page = Open<ElectricEditingOptionsPageDeleting>("CSharp");
+			ElectricEditingOptionsPageDeleting page = Open<ElectricEditingOptionsPageDeleting>();
 			Assert.False(Get<CheckBox>(page, "chkBackspaceAcrossLineWrap").Enabled);
 			Click(page, "chkUseBackspace");
 			Assert.True(Get<CheckBox>(page, "chkBackspaceAcrossLineWrap").Enabled);
@@ -117,7 +117,7 @@ namespace CR_ElectricEditing.Tests
 		[Fact]
 		public void LinefeedsPageIsOnlyForCSharp()
 		{
-			ElectricEditingOptionsPageLinefeeds page = Open<ElectricEditingOptionsPageLinefeeds>("CSharp");
+			ElectricEditingOptionsPageLinefeeds page = Open<ElectricEditingOptionsPageLinefeeds>();
 			Assert.False(Get<CheckBox>(page, "chkBeforeOpeningBraceInsideParens").Enabled);
 			Click(page, "chkBeforeOpeningBrace");
 			Assert.True(Get<CheckBox>(page, "chkBeforeOpeningBraceInsideParens").Enabled);
