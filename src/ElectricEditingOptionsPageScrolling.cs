@@ -121,6 +121,7 @@ namespace CR_ElectricEditing {
                                                                    0,
                                                                    0,
                                                                    0});
+			this.edScroll.ValueChanged += new System.EventHandler(this.edScroll_ValueChanged);
 			// 
 			// labScroll2
 			// 
@@ -152,6 +153,7 @@ namespace CR_ElectricEditing {
                                                                    0,
                                                                    0,
                                                                    0});
+			this.edOffset.ValueChanged += new System.EventHandler(this.edOffset_ValueChanged);
 			// 
 			// ElectricEditingOptionsPageScrolling
 			// 
@@ -189,9 +191,8 @@ namespace CR_ElectricEditing {
 			UpdateUI();			
 		}
 		private void ElectricEditingOptionsPageScrolling_CommitChanges(object sender, OptionsPageStorageEventArgs ea) {
-			// Spinner edits have no handler of their own, so their values are copied here before
-			// saving. Otherwise a changed number would be lost unless the checkbox had been
-			// clicked afterwards.
+			// The spinners' ValueChanged handlers have stored their values already; they are
+			// copied once more before saving.
 			ElectricEditingOptionsPage.Options.EmacsScrollingOffset = (int)this.edOffset.Value;
 			ElectricEditingOptionsPage.Options.EmacsScrollingScrollPercentage = (int)this.edScroll.Value;
 			ElectricEditingOptionsPage.SaveOptions();
@@ -225,6 +226,16 @@ namespace CR_ElectricEditing {
 		private void chkBoxes_Click(object sender, System.EventArgs e) {
 			GetOptionsFromUI();
 			UpdateUI();		
+		}
+		/// <summary>
+		/// Each spinner writes only its own value, so a redraw or a language change keeps an
+		/// uncommitted edit and UpdateUI never stores the other spinner's old value.
+		/// </summary>
+		private void edOffset_ValueChanged(object sender, System.EventArgs e) {
+			ElectricEditingOptionsPage.Options.EmacsScrollingOffset = (int)this.edOffset.Value;
+		}
+		private void edScroll_ValueChanged(object sender, System.EventArgs e) {
+			ElectricEditingOptionsPage.Options.EmacsScrollingScrollPercentage = (int)this.edScroll.Value;
 		}
 	}
 }

@@ -80,6 +80,8 @@ namespace CR_ElectricEditing.Tests
 
 			Get<NumericUpDown>(page, "edOffset").Value = 12;
 			Get<NumericUpDown>(page, "edScroll").Value = 40;
+			page.ChangeLanguage("Basic");
+			page.PreparePageForShow();
 			page.Commit();
 			ElectricEditingOptions saved = FreshLoad();
 			Assert.False(saved.UseEmacsScrolling);
