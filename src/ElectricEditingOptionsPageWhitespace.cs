@@ -183,13 +183,7 @@ namespace CR_ElectricEditing {
     }
 
     private void UpdateUI() {
-      string lang = LanguageID;
-      bool isCSharp = (lang == DevExpress.CodeRush.StructuralParser.LanguageNames.CSharp);
-      bool isBasicLanguage = (lang == string.Empty);
-      // This lookup is cast but not read below; the checkbox, colour and delay come from the
-      // shared Options, not a per-language set.
-      LanguageOptionsSet Options = (LanguageOptionsSet)ElectricEditingOptionsPage.Options.LanguageOptions[lang];
-
+      // The checkbox, colour and delay come from the shared Options, not a per-language set.
       chkShowWhitespaceHints.Checked = ElectricEditingOptionsPage.Options.ShowWhitespaceLines;
       pnColor.Enabled = chkShowWhitespaceHints.Enabled && chkShowWhitespaceHints.Checked;
       pnColor.BackColor = ElectricEditingOptionsPage.Options.WhitespaceLineColor;

@@ -2,3 +2,4 @@
 // and call nothing in them, so each holds one empty internal type to exist at all.
 namespace DevExpress.CodeRush.Common { internal static class NamespacePlaceholder {} }
 namespace DevExpress.CodeRush.PlugInCore { internal static class NamespacePlaceholder {} }
+namespace DevExpress.CodeRush.StructuralParser { internal static class NamespacePlaceholder {} }

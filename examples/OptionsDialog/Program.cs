@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CR_ElectricEditing;
 using DevExpress.CodeRush.Core;
-using DevExpress.CodeRush.StructuralParser;
 
 namespace OptionsDialog
 {
@@ -28,7 +27,7 @@ namespace OptionsDialog
 					continue;
 				OptionsPage page = (OptionsPage)Activator.CreateInstance(type);
 				page.InitializePage();
-				page.LanguageID = LanguageNames.CSharp;
+				page.LanguageID = "CSharp";
 				page.Dock = DockStyle.Fill;
 				pages.Add(page);
 				pageList.Items.Add(page.Category + "\\" + page.PageName);
@@ -37,7 +36,7 @@ namespace OptionsDialog
 			pageHost.SetBounds(216, 8, 416, 244);
 			languages.SetBounds(8, 264, 120, 24);
 			languages.DropDownStyle = ComboBoxStyle.DropDownList;
-			languages.Items.AddRange(new object[] { LanguageNames.CSharp, "Basic", "(none)" });
+			languages.Items.AddRange(new object[] { "CSharp", "Basic", "(none)" });
 			languages.SelectedIndex = 0;
 			Controls.AddRange(new Control[] { pageList, pageHost, languages,
 				NewButton("OK", 296, delegate { CommitPrepared(); Close(); }),
