@@ -42,9 +42,7 @@ namespace CR_ElectricEditing
 				LanguageOptionsSet languageOptionsSet = new LanguageOptionsSet();
 				languageOptionsSet.LanguageId = "CSharp";
 				languageOptions.Add(languageOptionsSet.LanguageId,languageOptionsSet);
-				return;
 			}
-			return;
 		}
 		public void Load(DecoupledStorage storage)
 		{

@@ -128,8 +128,7 @@ namespace CR_ElectricEditing {
 		private void UpdateUI() {
 			// The checkbox shows "on" while the stored flag means "off", hence the inversion here
 			// and in GetOptionsFromUI.
-			bool globalEnabled = !options.GlobalOff;
-			chkGlobalOn.Checked = globalEnabled;
+			chkGlobalOn.Checked = !options.GlobalOff;
 		}
 		private void GetOptionsFromUI() {
 			options.GlobalOff = !chkGlobalOn.Checked;
