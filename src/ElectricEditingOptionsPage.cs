@@ -26,7 +26,7 @@ namespace CR_ElectricEditing {
 			return "General";
 		}
 		/// <summary>
-		/// Both option pages read and write this same "Settings" storage under the shared category.
+		/// Every options page reads and writes this same "Settings" storage under the shared category.
 		/// </summary>
 		public static DevExpress.CodeRush.Core.DecoupledStorage Storage {
 			get {return DevExpress.CodeRush.Core.CodeRush.Options.GetStorage (GetCategory(),"Settings");}
@@ -83,8 +83,7 @@ namespace CR_ElectricEditing {
 			base.Dispose( disposing );
 		}
 		/// <summary>
-		/// Shared by every page instance and by the Deleting page, so edits on either page affect
-		/// one object.
+		/// Shared by every page, so edits on any page affect one object.
 		/// </summary>
 		static public ElectricEditingOptions Options {
 			get{return options;}
@@ -96,7 +95,7 @@ namespace CR_ElectricEditing {
 		}
 		static public void LoadOptions() {
 			// Loads only the first time; later calls keep the in-memory object, including
-			// uncommitted edits from either page.
+			// uncommitted edits from any page.
 			if(options == null) {
 				RestoreDefaultOptions();
 				// Defaults are created first so Load has an object and the C# entry is ensured

@@ -39,7 +39,7 @@ namespace CR_ElectricEditing
 		}
 		public static DevExpress.CodeRush.Core.DecoupledStorage Storage 
 		{
-			// Uses the General page's storage so both pages persist into the same place.
+			// Uses the General page's storage so every page persists into the same place.
 			get {return ElectricEditingOptionsPage.Storage;}
 		}
 		public override string Category 

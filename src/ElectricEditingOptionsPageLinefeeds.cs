@@ -38,8 +38,8 @@ namespace CR_ElectricEditing {
 			return @"Linefeeds";
 		}
 		/// <summary>
-		/// Both electric-editing pages return the same storage, so loading or saving from either
-		/// page covers every setting.
+		/// Every electric-editing page returns the same storage, so loading or saving from any page
+		/// covers every setting.
 		/// </summary>
 		public static DecoupledStorage Storage {
 			get { return ElectricEditingOptionsPage.Storage;}
@@ -195,8 +195,8 @@ namespace CR_ElectricEditing {
 			base.Dispose( disposing );
 		}
 		/// <summary>
-		/// Reloads the shared options before showing them, so the page never displays values left
-		/// over from a cancelled edit.
+		/// Loads the shared options on the first showing only; later showings keep uncommitted
+		/// edits from any page.
 		/// </summary>
 		private void ElectricEditingOptionsPageLinefeeds_PreparePage(object sender, OptionsPageStorageEventArgs ea) {
 			ElectricEditingOptionsPage.LoadOptions();

@@ -163,8 +163,7 @@ namespace CR_ElectricEditing {
     }
 
     private void ElectricEditingOptionsPageWhitespace_PreparePage(object sender, OptionsPageStorageEventArgs ea) {
-      // Reload from storage on each showing so edits left uncommitted from an earlier visit are
-      // dropped.
+      // Loads from storage on the first showing only; later showings keep uncommitted edits.
       ElectricEditingOptionsPage.LoadOptions();
       UpdateUI();
     }
